@@ -6,7 +6,6 @@ using System.IO;
 using System.Windows.Forms;
 
 using Emgu.CV;
-using Emgu.CV.UI;
 using Emgu.CV.Util;
 using Emgu.CV.CvEnum;
 using Emgu.CV.Structure;
