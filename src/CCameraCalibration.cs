@@ -132,6 +132,8 @@ namespace DataCollectApp
             {
                 Directory.CreateDirectory(parameterfilepath);
             }
+            // Calibration writes its results under the store path too.
+            Directory.CreateDirectory(GeneralStorePath + @"\camera parameters");
 
             this.bCalibrationStatus = false;
             //intialize;
@@ -286,6 +288,8 @@ namespace DataCollectApp
                     // CameraView member.
                     Enum.TryParse(ti.ToTitleCase(Path.GetFileNameWithoutExtension(filename)), out cameraView);
                     string filefullpath = fileabspath + filename;
+                    // Only the images present are loaded, so an empty folder leaves the buffer empty.
+                    if (!File.Exists(filefullpath)) continue;
                     Mat src = CvInvoke.Imread(filefullpath, ImreadModes.Color);
                     // An existing entry is replaced instead of added, so reloading a folder does
                     // not throw.
