@@ -237,9 +237,11 @@ namespace DataCollectApp
 
             // Clicks arrive in picture-box pixels, so they are scaled to full-resolution image
             // pixels before storing. For example, with a 1280x960 image and a 792x484 box,
-            // fSacle.X is about 1.616 and a click at X=396 is stored as about 640.
-            _point.X = _point.X * fSacle.X;
-            _point.Y = _point.Y * fSacle.Y;
+            // the scale X is about 1.616 and a click at X=396 is stored as about 640. The scale is
+            // taken from the box as shown: under Mono the tab pages are laid out again when the
+            // window opens, so the box can differ from the size fSacle was taken at.
+            _point.X = _point.X * _imagesbuffer[i].Width / Front_pictureBox.Width;
+            _point.Y = _point.Y * _imagesbuffer[i].Height / Front_pictureBox.Height;
 
             _calibrationInstance.dicCornerPoints[viewindex].Add(_point);
 
@@ -379,9 +381,9 @@ namespace DataCollectApp
             {
                 // The mouse point is turned into full-image pixels and moved back by 20 so the
                 // 41x41 ROI is centred on the cursor. For example, a box point at 100 with scale
-                // 1.616 gives 161-20 = 141.
-                ROILocation.X = (int)(ROILocation.X * fSacle.X) - 20;
-                ROILocation.Y = (int)(ROILocation.Y * fSacle.Y) - 20;
+                // 1.616 gives 161-20 = 141. The scale is taken from the box as shown, as for clicks.
+                ROILocation.X = (int)(ROILocation.X * (float)_imagesbuffer[index].Width / Front_pictureBox.Width) - 20;
+                ROILocation.Y = (int)(ROILocation.Y * (float)_imagesbuffer[index].Height / Front_pictureBox.Height) - 20;
 
                 // The crop is shown only when its top-left corner lies from 20 to 1259 in X and
                 // from 20 to 939 in Y; near the image edges the zoom window keeps its last crop.

@@ -4,6 +4,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 using System.Windows.Forms;
 using OpenCvSharp;
@@ -127,6 +128,9 @@ namespace DataCollectApp.Tests
                 }
                 form.Close();
             };
+            // The Emgu.CV replacement starts OpenCV's windowing when it loads, which the program
+            // does before its window; Application.Idle would start Windows Forms first.
+            RuntimeHelpers.RunModuleConstructor(typeof(Emgu.CV.Mat).Module.ModuleHandle);
             Application.Idle += idle;
             typeof(Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { args });
             if (failure != null)
