@@ -779,7 +779,7 @@ namespace DataCollectApp
                     WorldpositionMatrix[1, 0] = worldposition.Y + CenterShiftMatrix[1, 0];
                     WorldpositionMatrix[2, 0] = worldposition.Z;
 
-                    wp.Push(new MCvPoint3D32f[]{ worldposition});// X Y Z are in the unit of centimeter
+                    wp.Push(new MCvPoint3D32f[]{ new MCvPoint3D32f((float)WorldpositionMatrix[0, 0], (float)WorldpositionMatrix[1, 0], (float)WorldpositionMatrix[2, 0]) });// X Y Z are in the unit of centimeter
                
                     //must use the distortion version of projectPoints, if dist factor are not zeros, cannot use the other version
                     Fisheye.ProjectPoints(wp, distortedPoints,

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
@@ -55,8 +56,7 @@ namespace DataCollectApp.Tests
             PointF[][] marks = Prepare(out string work, out string store);
             RunProgram(form =>
             {
-                CCameraCalibration calibration = (CCameraCalibration)typeof(CameraCalibrationForm)
-                    .GetField("_calibrationInstance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+                CCameraCalibration calibration = (CCameraCalibration)Field(form, "_calibrationInstance");
                 Button calibrate = Find<Button>(form, "Calibrate_btn"), delete = Find<Button>(form, "DeletePoint_btn");
                 MarkAll(form, new[] { marks[0], marks[1], marks[2], marks[3].Take(7).ToArray() });
                 Assert.False(calibrate.Enabled);
@@ -151,11 +151,18 @@ namespace DataCollectApp.Tests
                 Assert.Contains("Must be X,Y,Z", Log(form));
 
                 Calibrate(form, marks);
-                Find<TextBox>(form, "WorldPosition_txtbx").Text = "3000,3000,0";
+                // Board corner (3000, 3000) of the Right view, taken from the front camera's ground point (1800, 5200).
+                Find<TextBox>(form, "WorldPosition_txtbx").Text = "1200,-2200,0";
                 Find<TabControl>(form, "ImageViewer_tabControl").SelectedIndex = 1;
                 Task<string> key = Task.Run(() => Xdotool("search --sync --name \"Corner Image\" windowfocus --sync key space"));
                 verify.PerformClick();
                 Assert.Equal(0, key.Result.Length);
+
+                var image = ((List<Emgu.CV.Image<Emgu.CV.Structure.Bgr, byte>>)Field(form, "_imagesbuffer"))[1];
+                key = Task.Run(() => Xdotool("search --sync --name \"Corner Image\" windowfocus --sync key space"));
+                ((CCameraCalibration)Field(form, "_calibrationInstance")).TransformWorldPositionToImagePoint(image, CameraView.Right, new Emgu.CV.Structure.MCvPoint3D32f(1200, -2200, 0));
+                Assert.Equal(0, key.Result.Length);
+                Assert.Equal(Color.FromArgb(0, 255, 0), image.ToBitmap().GetPixel((int)Math.Round(marks[1][2].X), (int)Math.Round(marks[1][2].Y)));
             });
         }
 
@@ -168,12 +175,17 @@ namespace DataCollectApp.Tests
             RunProgram(form =>
             {
                 form.CameraCalibrationFormClose_event += (sender, e) => announced = true;
-                drawing = (Task)typeof(CameraCalibrationForm).GetField("DrawingTask", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+                drawing = (Task)Field(form, "DrawingTask");
                 Assert.False(drawing.IsCompleted);
             });
             Pump(500);
             Assert.True(drawing.IsCompleted);
             Assert.True(announced);
+        }
+
+        static object Field(CameraCalibrationForm form, string name)
+        {
+            return typeof(CameraCalibrationForm).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
         }
 
         static bool IsRed(Color color)
