@@ -629,15 +629,21 @@ namespace DataCollectApp
                 MCvPoint3D32f euler_angles = RotationMatrixToEulerAngle(rotation_mtx.T());
                 Console.WriteLine(string.Format("{0}, {1}, {2}", euler_angles.X, euler_angles.Y, euler_angles.Z));
 
-                // debugLevel is reassigned for every camera, so the value returned reflects the
-                // comparison of the last camera processed.
-                debugLevel = CompareCalibrationResult(cameraView, rotation_mtxs[countsize], worldpositions[countsize], ref msg);
+                // Each camera is compared on its own; any camera that fails makes the returned
+                // result Error, with that camera's message.
+                string cameraMsg = "";
+                DebugLevel cameraLevel = CompareCalibrationResult(cameraView, rotation_mtxs[countsize], worldpositions[countsize], ref cameraMsg);
+                if (cameraLevel == DebugLevel.Error)
+                {
+                    debugLevel = cameraLevel;
+                    msg = cameraMsg;
+                }
 
                 //save camera calibration result into the file.                  
                 string extrinsic_filename = GeneralStorePath + @"\camera parameters\Extrinsic_" + cameraView.ToString().ToLower() + ".xml";
                 // A failed check writes to an Error_ prefixed file. The accepted Extrinsic_ file
                 // that later comparisons read is then left unchanged.
-                if (debugLevel == DebugLevel.Error)
+                if (cameraLevel == DebugLevel.Error)
                 {
                     extrinsic_filename = GeneralStorePath + @"\camera parameters\Error_Extrinsic_" + cameraView.ToString().ToLower() + ".xml";
                 }
@@ -651,7 +657,7 @@ namespace DataCollectApp
 
                 //save camera calibration result into the file.                  
                 extrinsic_filename = parameterfilepath + @"\Extrinsic_" + cameraView.ToString().ToLower() + ".xml";
-                if (debugLevel == DebugLevel.Error)
+                if (cameraLevel == DebugLevel.Error)
                 {
                     extrinsic_filename = parameterfilepath + @"\Error_Extrinsic_" + cameraView.ToString().ToLower() + ".xml";
                 }

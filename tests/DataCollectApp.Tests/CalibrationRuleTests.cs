@@ -69,7 +69,7 @@ namespace DataCollectApp.Tests
                 Find<Button>(form, "Calibrate_btn").PerformClick();
             };
             RunProgram(calibrate);
-            string accepted = File.ReadAllText(Path.Combine(parameters, "Extrinsic_left.xml"));
+            string accepted = File.ReadAllText(Path.Combine(parameters, "Extrinsic_front.xml"));
 
             RunProgram(form =>
             {
@@ -78,15 +78,16 @@ namespace DataCollectApp.Tests
             });
             Assert.Empty(Directory.GetFiles(parameters, "Error_*"));
 
-            marks = Render(images, 51);
+            // Only the front camera is tilted 6 degrees more; the cameras after it still pass.
+            marks[0] = Render(Path.Combine(work, "tilted"), 51)[0];
+            File.Copy(Path.Combine(work, "tilted", "front.bmp"), Path.Combine(images, "front.bmp"), true);
             RunProgram(form =>
             {
                 calibrate(form);
-                Assert.Contains("[Error] Calibration Failure", Log(form));
+                Assert.Contains("[Error] Calibration Failure: Error,Pitch difference is out of range.", Log(form));
             });
-            foreach (string view in new[] { "front", "right", "back", "left" })
-                Assert.True(File.Exists(Path.Combine(parameters, "Error_Extrinsic_" + view + ".xml")));
-            Assert.Equal(accepted, File.ReadAllText(Path.Combine(parameters, "Extrinsic_left.xml")));
+            Assert.Equal(new[] { Path.Combine(parameters, "Error_Extrinsic_front.xml") }, Directory.GetFiles(parameters, "Error_*"));
+            Assert.Equal(accepted, File.ReadAllText(Path.Combine(parameters, "Extrinsic_front.xml")));
         }
 
         [Fact]
