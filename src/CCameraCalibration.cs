@@ -565,7 +565,7 @@ namespace DataCollectApp
 
                 if (debugLevel == DebugLevel.Info)
                 {
-                    Mat _distCoeffs = new Mat(4, 1, DepthType.Cv32F, 1);
+                    Mat _distCoeffs = Mat.Zeros(4, 1, DepthType.Cv32F, 1);
                     Mat _internal = new Mat();
                     // The point order in allobjPoints[q] must match the order in which the eight
                     // corners were marked for this view, or the pose comes out wrong.

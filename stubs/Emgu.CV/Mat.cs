@@ -17,9 +17,9 @@ namespace Emgu.CV
         }
 
         /// <summary>A new matrix of the given shape, filled with zeros.</summary>
-        public Mat(int rows, int cols, DepthType type, int channels)
-            : this(new OpenCvSharp.Mat(rows, cols, OpenCvSharp.MatType.MakeType((int)type, channels), OpenCvSharp.Scalar.All(0)))
+        public static Mat Zeros(int rows, int cols, DepthType type, int channels)
         {
+            return new Mat(OpenCvSharp.Mat.Zeros(rows, cols, OpenCvSharp.MatType.MakeType((int)type, channels)).ToMat());
         }
 
         public static Mat Eye(int rows, int cols, DepthType type, int channels)
