@@ -174,9 +174,10 @@ namespace DataCollectApp
             }
             else
             {
-                // default shift
+                // default shift and angle tolerance
                 DirectionGap.X = 3200;
                 DirectionGap.Y = 4348;
+                AngleTolerance = 5.0;
             }
             return debuglevel;
         }
