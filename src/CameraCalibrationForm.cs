@@ -322,30 +322,37 @@ namespace DataCollectApp
             }
             else
             {
-                Image<Bgr, byte> image;
+                Image<Bgr, byte> image = null;
+                Image replaced = null;
                 // Only the selected tab is redrawn; its resized image is cloned so the marks never
-                // build up on the cached copy.
+                // build up on the cached copy. The clone and the bitmap it replaces are disposed.
                 switch (ImageViewer_tabControl.SelectedIndex)
                 {
                     case 0:
                         image = DrawCorner(_resacleimagesbuffer[0].Clone(), _calibrationInstance.dicCornerPoints[CameraView.Front]);
+                        replaced = this.Front_pictureBox.Image;
                         this.Front_pictureBox.Image = image.ToBitmap();
                         break;
                     case 1:
                         image = DrawCorner(_resacleimagesbuffer[1].Clone(), _calibrationInstance.dicCornerPoints[CameraView.Right]);
+                        replaced = this.Right_pictureBox.Image;
                         this.Right_pictureBox.Image = image.ToBitmap();
                         break;
                     case 2:
                         image = DrawCorner(_resacleimagesbuffer[2].Clone(), _calibrationInstance.dicCornerPoints[CameraView.Back]);
+                        replaced = this.Rear_pictureBox.Image;
                         this.Rear_pictureBox.Image = image.ToBitmap();
                         break;
                     case 3:
                         image = DrawCorner(_resacleimagesbuffer[3].Clone(), _calibrationInstance.dicCornerPoints[CameraView.Left]);
+                        replaced = this.Left_pictureBox.Image;
                         this.Left_pictureBox.Image = image.ToBitmap();
                         break;
                     default:
                         break;
                 }
+                replaced?.Dispose();
+                image?.Dispose();
             }
         }
 
@@ -390,8 +397,12 @@ namespace DataCollectApp
                 if (ROILocation.X >= 20 && ROILocation.Y >= 20 &&
                     ROILocation.X <= 1259 && ROILocation.Y <= 939)
                 {
+                    // The previous crop and zoom bitmap are disposed once replaced.
+                    ROIImage?.Dispose();
+                    Image replaced = ZoomArea_pictureBox.Image;
                     _calibrationInstance.CropImageROI(_imagesbuffer[index].Clone(), ref ROIImage, ROILocation, ROISize);
                     ZoomArea_pictureBox.Image = ROIImage.ToBitmap();
+                    replaced?.Dispose();
                 }
             }
         }

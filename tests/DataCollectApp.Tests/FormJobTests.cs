@@ -69,6 +69,8 @@ namespace DataCollectApp.Tests
                 Bitmap shown = (Bitmap)Find<PictureBox>(form, "Left_pictureBox").Image;
                 PointF last = calibration.dicCornerPoints[CameraView.Left][7];
                 Assert.True(IsRed(shown.GetPixel((int)(last.X * shown.Width / 1280) + 6, (int)(last.Y * shown.Height / 960))));
+                Pump(100);
+                Assert.Throws<ArgumentException>(() => shown.GetPixel(0, 0));
 
                 delete.PerformClick();
                 Assert.False(calibrate.Enabled);
