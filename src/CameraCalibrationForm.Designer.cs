@@ -428,7 +428,7 @@ namespace DataCollectApp
             this.tableLayoutPanel1.Controls.Add(this.SaveDefaultSetting_btn, 0, 1);
             this.tableLayoutPanel1.Controls.Add(this.DeletePoint_btn, 0, 0);
             this.tableLayoutPanel1.Controls.Add(this.Calibrate_btn, 1, 0);
-            this.tableLayoutPanel1.Controls.Add(this.SaveFile_btn, 0, 1);
+            this.tableLayoutPanel1.Controls.Add(this.SaveFile_btn, 1, 1);
             this.tableLayoutPanel1.Controls.Add(this.Verify_btn, 0, 2);
             this.tableLayoutPanel1.Dock = DockStyle.Fill;
             this.tableLayoutPanel1.Location = new System.Drawing.Point(0, 0);

@@ -121,7 +121,7 @@ namespace DataCollectApp
             if (TestMode)
             {
                 _calibrationInstance.LoadImage(@".\camera calibration\images\", ref _imagesbuffer);
-                if (_imagesbuffer.Count == 0)
+                if (_imagesbuffer.Count < 4)
                 {
                     bufferMessage = "Image buffer is empty!!";
                     status = DebugLevel.Error;
