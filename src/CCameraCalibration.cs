@@ -557,7 +557,7 @@ namespace DataCollectApp
                 // Passing the camera matrix as the new projection keeps the undistorted points in
                 // pixel coordinates. This lets SolvePnP below treat them as coming from a
                 // distortion-free pinhole camera with the same intrinsics.
-                Fisheye.UndistorPoints(distortedPoints, undistortedPoints, lCameraMatrix[q], lDistCoeffs[q], Mat.Eye(3, 3, DepthType.Cv32F, 1), lCameraMatrix[q]);
+                Fisheye.UndistortPoints(distortedPoints, undistortedPoints, lCameraMatrix[q], lDistCoeffs[q], Mat.Eye(3, 3, DepthType.Cv32F, 1), lCameraMatrix[q]);
                
                 Mat _rotationVector = new Mat(); Mat _translationVector = new Mat();
                 VectorOfMat rVs = new VectorOfMat();

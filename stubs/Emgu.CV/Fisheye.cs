@@ -3,7 +3,7 @@ namespace Emgu.CV
 {
     public static class Fisheye
     {
-        public static void UndistorPoints(IInputArray distorted, IOutputArray undistorted, IInputArray K, IInputArray D, IInputArray R, IInputArray P)
+        public static void UndistortPoints(IInputArray distorted, IOutputArray undistorted, IInputArray K, IInputArray D, IInputArray R, IInputArray P)
         {
             OpenCvSharp.Cv2.FishEye.UndistortPoints(distorted.GetInputArray(), undistorted.GetInputArray(),
                 K.GetInputArray(), D.GetInputArray(), R.GetInputArray(), P.GetInputArray());
