@@ -250,8 +250,8 @@ namespace DataCollectApp
                         // by one each time. The list positions must follow this order.
                         for (int i = 0; i < 4; i++)
                         {
-                            string extrinsic_filename = targetDirectory + @"\Intrinsic_" + cameraView.ToString().ToLower() + ".xml";
-                            using (FileStorage fs = new FileStorage(extrinsic_filename, FileStorage.Mode.Read))
+                            string intrinsic_filename = targetDirectory + @"\Intrinsic_" + cameraView.ToString().ToLower() + ".xml";
+                            using (FileStorage fs = new FileStorage(intrinsic_filename, FileStorage.Mode.Read))
                             {
                                 Mat intrinsic = new Mat();
                                 Mat distCoeffs = new Mat();

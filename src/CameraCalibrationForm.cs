@@ -19,10 +19,10 @@ namespace DataCollectApp
         private string UserLevel;
         private CCameraCalibration _calibrationInstance;
         private List<Image<Bgr, byte>> _imagesbuffer = new List<Image<Bgr, byte>>();
-        private List<Image<Bgr, byte>> _resacleimagesbuffer = new List<Image<Bgr, byte>>();
+        private List<Image<Bgr, byte>> _rescaleimagesbuffer = new List<Image<Bgr, byte>>();
         private Point ROILocation;
         private Image<Bgr, byte> ROIImage;
-        private PointF fSacle;
+        private PointF fScale;
         private Task DrawingTask;
         private int iCornerPointsNumber = 0;
         private int[] arrayCornerPointsNumber = new int[4];
@@ -160,8 +160,8 @@ namespace DataCollectApp
 
                 // Only the front image and front picture box set the scale, so all four views are
                 // assumed to share one image size and one box size.
-                this.fSacle.X = (float)_imagesbuffer[0].Width / (float)Front_pictureBox.Size.Width;
-                this.fSacle.Y = (float)_imagesbuffer[0].Height / (float)Front_pictureBox.Size.Height;
+                this.fScale.X = (float)_imagesbuffer[0].Width / (float)Front_pictureBox.Size.Width;
+                this.fScale.Y = (float)_imagesbuffer[0].Height / (float)Front_pictureBox.Size.Height;
 
                 int index = 0;
                 // Each camera image is resized once to the picture-box size, so the drawing loop
@@ -171,7 +171,7 @@ namespace DataCollectApp
                     Mat dstImage = new Mat();
                     CvInvoke.Resize(image, dstImage, Front_pictureBox.Size, 0, 0, Inter.Cubic);
 
-                    _resacleimagesbuffer.Add(dstImage.ToImage<Bgr, byte>());
+                    _rescaleimagesbuffer.Add(dstImage.ToImage<Bgr, byte>());
                     index++;
                 }
 
@@ -239,7 +239,7 @@ namespace DataCollectApp
             // pixels before storing. For example, with a 1280x960 image and a 792x484 box,
             // the scale X is about 1.616 and a click at X=396 is stored as about 640. The scale is
             // taken from the box as shown: under Mono the tab pages are laid out again when the
-            // window opens, so the box can differ from the size fSacle was taken at.
+            // window opens, so the box can differ from the size fScale was taken at.
             _point.X = _point.X * _imagesbuffer[i].Width / Front_pictureBox.Width;
             _point.Y = _point.Y * _imagesbuffer[i].Height / Front_pictureBox.Height;
 
@@ -249,22 +249,22 @@ namespace DataCollectApp
             {
                 case CameraView.Front:
                     {
-                        Front_pictureBox.Image = _resacleimagesbuffer[i].ToBitmap();
+                        Front_pictureBox.Image = _rescaleimagesbuffer[i].ToBitmap();
                         break;
                     }
                 case CameraView.Right:
                     {
-                        Right_pictureBox.Image = _resacleimagesbuffer[i].ToBitmap();
+                        Right_pictureBox.Image = _rescaleimagesbuffer[i].ToBitmap();
                         break;
                     }
                 case CameraView.Back:
                     {
-                        Rear_pictureBox.Image = _resacleimagesbuffer[i].ToBitmap();
+                        Rear_pictureBox.Image = _rescaleimagesbuffer[i].ToBitmap();
                         break;
                     }
                 case CameraView.Left:
                     {
-                        Left_pictureBox.Image = _resacleimagesbuffer[i].ToBitmap();
+                        Left_pictureBox.Image = _rescaleimagesbuffer[i].ToBitmap();
                         break;
                     }
             }
@@ -280,10 +280,10 @@ namespace DataCollectApp
             Point pCornerPoint = new Point();
             for (int j = 0; j < corner_points.Count; j++)
             {
-                // Stored points are in full-image pixels; dividing by fSacle maps them back onto
+                // Stored points are in full-image pixels; dividing by fScale maps them back onto
                 // the resized image the picture box shows.
-                pCornerPoint.X = (int)(corner_points[j].X / fSacle.X);
-                pCornerPoint.Y = (int)(corner_points[j].Y / fSacle.Y);
+                pCornerPoint.X = (int)(corner_points[j].X / fScale.X);
+                pCornerPoint.Y = (int)(corner_points[j].Y / fScale.Y);
 
                 Point pStart = pCornerPoint;
                 Point pEnd = pCornerPoint;
@@ -329,22 +329,22 @@ namespace DataCollectApp
                 switch (ImageViewer_tabControl.SelectedIndex)
                 {
                     case 0:
-                        image = DrawCorner(_resacleimagesbuffer[0].Clone(), _calibrationInstance.dicCornerPoints[CameraView.Front]);
+                        image = DrawCorner(_rescaleimagesbuffer[0].Clone(), _calibrationInstance.dicCornerPoints[CameraView.Front]);
                         replaced = this.Front_pictureBox.Image;
                         this.Front_pictureBox.Image = image.ToBitmap();
                         break;
                     case 1:
-                        image = DrawCorner(_resacleimagesbuffer[1].Clone(), _calibrationInstance.dicCornerPoints[CameraView.Right]);
+                        image = DrawCorner(_rescaleimagesbuffer[1].Clone(), _calibrationInstance.dicCornerPoints[CameraView.Right]);
                         replaced = this.Right_pictureBox.Image;
                         this.Right_pictureBox.Image = image.ToBitmap();
                         break;
                     case 2:
-                        image = DrawCorner(_resacleimagesbuffer[2].Clone(), _calibrationInstance.dicCornerPoints[CameraView.Back]);
+                        image = DrawCorner(_rescaleimagesbuffer[2].Clone(), _calibrationInstance.dicCornerPoints[CameraView.Back]);
                         replaced = this.Rear_pictureBox.Image;
                         this.Rear_pictureBox.Image = image.ToBitmap();
                         break;
                     case 3:
-                        image = DrawCorner(_resacleimagesbuffer[3].Clone(), _calibrationInstance.dicCornerPoints[CameraView.Left]);
+                        image = DrawCorner(_rescaleimagesbuffer[3].Clone(), _calibrationInstance.dicCornerPoints[CameraView.Left]);
                         replaced = this.Left_pictureBox.Image;
                         this.Left_pictureBox.Image = image.ToBitmap();
                         break;
@@ -419,7 +419,7 @@ namespace DataCollectApp
         {
 
             PointF _p = (PointF)e.Location;
-            if (_resacleimagesbuffer.Count != 0)
+            if (_rescaleimagesbuffer.Count != 0)
             {
                 PictureMouseClick(CameraView.Front, _p);
             }
@@ -441,7 +441,7 @@ namespace DataCollectApp
         {
 
             PointF _p = (PointF)e.Location;
-            if (_resacleimagesbuffer.Count != 0)
+            if (_rescaleimagesbuffer.Count != 0)
             {
                 PictureMouseClick(CameraView.Right, _p);
             }
@@ -463,7 +463,7 @@ namespace DataCollectApp
         {
 
             PointF _p = (PointF)e.Location;
-            if (_resacleimagesbuffer.Count != 0)
+            if (_rescaleimagesbuffer.Count != 0)
             {
                 PictureMouseClick(CameraView.Back, _p);
             }
@@ -487,7 +487,7 @@ namespace DataCollectApp
         {
 
             PointF _p = (PointF)e.Location;
-            if (_resacleimagesbuffer.Count != 0)
+            if (_rescaleimagesbuffer.Count != 0)
             {
                 PictureMouseClick(CameraView.Left, _p);
             }
@@ -556,7 +556,7 @@ namespace DataCollectApp
 
         private void Calibrate_btn_Click(object sender, EventArgs e)
         {
-            bool test = false;
+            bool wrongDistance = false;
 
             // The typed X distance is accepted only if it lies within X_GapTolerance of the
             // current DirectionGap.X, for example 3000 against 3020 with a tolerance of 50. A
@@ -566,7 +566,7 @@ namespace DataCollectApp
                 string message = @"Wrong X distance. Please check the location of chessboard";
                 MessageBox.Show(message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 DebugView_outputMessage(DebugLevel.Error, message);
-                test = true;
+                wrongDistance = true;
             }
             else
             {
@@ -578,7 +578,7 @@ namespace DataCollectApp
                 string message = "Wrong Y distance. Please check the location of chessboard.";
                 MessageBox.Show(message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 DebugView_outputMessage(DebugLevel.Error, message);
-                test = true;
+                wrongDistance = true;
             }
             else
             {
@@ -587,7 +587,7 @@ namespace DataCollectApp
 
             // Both distance checks run first, so each bad value gets its own message; calibration
             // runs only when both pass.
-            if (!test)
+            if (!wrongDistance)
             {
                 if (iCornerPointsNumber < 8 * _calibrationInstance.dicCornerPoints.Count)
                 {
@@ -682,7 +682,7 @@ namespace DataCollectApp
 
         private void Verify_btn_Click(object sender, EventArgs e)
         {
-            int cruIndex = ImageViewer_tabControl.SelectedIndex;
+            int curIndex = ImageViewer_tabControl.SelectedIndex;
             // The input must be three comma-separated numbers, X,Y,Z, and they are checked against
             // the selected tab's camera view.
             string[] buffer = WorldPosition_txtbx.Text.Split(',');
@@ -698,7 +698,7 @@ namespace DataCollectApp
                     (float)Convert.ToDouble(buffer[0]),
                     (float)Convert.ToDouble(buffer[1]),
                     (float)Convert.ToDouble(buffer[2]));
-                _calibrationInstance.TransformWorldPositionToImagePoint(_imagesbuffer[cruIndex].Clone(), (CameraView)(cruIndex + 1), WorldPosition);
+                _calibrationInstance.TransformWorldPositionToImagePoint(_imagesbuffer[curIndex].Clone(), (CameraView)(curIndex + 1), WorldPosition);
             }
         }
         #endregion
