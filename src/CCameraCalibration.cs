@@ -282,7 +282,6 @@ namespace DataCollectApp
             {
                 CameraView cameraView;
                 System.Globalization.TextInfo ti = new System.Globalization.CultureInfo("en-US", false).TextInfo;
-                DirectoryInfo directoryInfo = new DirectoryInfo(fileabspath);
                 foreach (var filename in this.fileNames)
                 {
                     // ToTitleCase turns "front" into "Front" so the file name parses as a
@@ -412,24 +411,11 @@ namespace DataCollectApp
         public void InitChartPoints()
         {
             allobjPoints.Clear(); 
-          
-            ////chessboard width, height                     
-            Point ChartSize=new Point();
-            ChartSize.X = this.ChartSize.X;
-            ChartSize.Y = this.ChartSize.Y;
 
             int[] dx0y0 = new int[2] { 0, 0 };
             int[] dx0y1 = new int[2] { 0, DirectionGap.Y };
             int[] dx1y1 = new int[2] { DirectionGap.X, DirectionGap.Y };
             int[] dx1y0 = new int[2] { DirectionGap.X, 0 };
-
-            PointF FrontChessboardShiftF = new System.Drawing.PointF(FrontChessboardShift.X, FrontChessboardShift.Y);
-            PointF LeftSideLowerChessboardShiftF = new System.Drawing.PointF(LeftSideLowerChessboardShift.X, LeftSideLowerChessboardShift.Y);
-            PointF LeftSideUpperChessboardShiftF = new System.Drawing.PointF(LeftSideUpperChessboardShift.X, LeftSideUpperChessboardShift.Y);
-            PointF RightSideLowerChessboardShiftF = new System.Drawing.PointF(RightSideLowerChessboardShift.X, RightSideLowerChessboardShift.Y);
-            PointF RightSideUpperChessboardShiftF = new System.Drawing.PointF(RightSideUpperChessboardShift.X, RightSideLowerChessboardShift.Y);
-
-            PointF[] origin = new PointF[4];
 
             // Each row lists the four chessboard corners in a different starting order, one row
             // per view. As the board appears rotated in each camera, this makes the first marked
@@ -530,7 +516,6 @@ namespace DataCollectApp
 
             int q = 0;// 4 direction  from front into right side
             MCvTermCriteria crit = new MCvTermCriteria(30, 0.1);
-            MCvTermCriteria crit2 = new MCvTermCriteria(30, 0.1);
             CameraView cameraView = CameraView.Front;
 
             Mat gray = new Mat(); 
@@ -552,7 +537,7 @@ namespace DataCollectApp
                 // Corner refinement needs the grayscale image. A 5x5 half window searches an 11x11
                 // area, (-1,-1) disables the dead zone, and the search stops after 30 iterations
                 // or a 0.1 pixel move.
-                CvInvoke.CornerSubPix(gray, distortedPoints, new Size(5, 5), new Size(-1, -1), crit2);
+                CvInvoke.CornerSubPix(gray, distortedPoints, new Size(5, 5), new Size(-1, -1), crit);
 
                 // Passing the camera matrix as the new projection keeps the undistorted points in
                 // pixel coordinates. This lets SolvePnP below treat them as coming from a
@@ -567,7 +552,6 @@ namespace DataCollectApp
                 if (debugLevel == DebugLevel.Info)
                 {
                     Mat _distCoeffs = Mat.Zeros(4, 1, DepthType.Cv32F, 1);
-                    Mat _internal = new Mat();
                     // The point order in allobjPoints[q] must match the order in which the eight
                     // corners were marked for this view, or the pose comes out wrong.
                     CvInvoke.SolvePnP(allobjPoints[q], undistortedPoints, lCameraMatrix[q], _distCoeffs, _rotationVector, _translationVector);

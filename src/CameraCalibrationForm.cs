@@ -163,7 +163,6 @@ namespace DataCollectApp
                 this.fScale.X = (float)_imagesbuffer[0].Width / (float)Front_pictureBox.Size.Width;
                 this.fScale.Y = (float)_imagesbuffer[0].Height / (float)Front_pictureBox.Size.Height;
 
-                int index = 0;
                 // Each camera image is resized once to the picture-box size, so the drawing loop
                 // can redraw corner marks on a small copy every cycle.
                 foreach (Image<Bgr, byte> image in _imagesbuffer)
@@ -172,7 +171,6 @@ namespace DataCollectApp
                     CvInvoke.Resize(image, dstImage, Front_pictureBox.Size, 0, 0, Inter.Cubic);
 
                     _rescaleimagesbuffer.Add(dstImage.ToImage<Bgr, byte>());
-                    index++;
                 }
 
                 // The drawing loop runs until the form closes; it is cancelled and awaited in
