@@ -264,7 +264,7 @@ namespace DataCollectApp
                                 lCameraMatrix.Add(intrinsic);
                                 lDistCoeffs.Add(distCoeffs);
                             }
-                            cameraView = (CameraView)((int)cameraView +1);
+                            cameraView = cameraView + 1;
                         }
                     }
                 }
@@ -381,7 +381,7 @@ namespace DataCollectApp
                             points[ii].Y.ToString(),
                             GeneralfilePath);
                 }
-                cameraView = (CameraView)((int)cameraView + 1);
+                cameraView = cameraView + 1;
             }
         }
 
@@ -453,7 +453,7 @@ namespace DataCollectApp
             // Each view gets 8 world points: 4 corners of the first board followed by 4 of the
             // second. This matches totalCornerPoints and the 8 marked image corners per view. All
             // points lie on the ground plane, Z = 0.
-            MCvPoint3D32f[,] viewpoints = new MCvPoint3D32f[4, 8]         
+            MCvPoint3D32f[,] viewpoints = new MCvPoint3D32f[4, totalCornerPoints]         
             {
                 { new MCvPoint3D32f((viewbasev[0,0].X + dx0y1p.X), (viewbasev[0,0].Y + dx0y1p.Y), 0.0f),
                   new MCvPoint3D32f((viewbasev[0,1].X + dx0y1p.X), (viewbasev[0,1].Y + dx0y1p.Y), 0.0f),
@@ -495,7 +495,7 @@ namespace DataCollectApp
             MCvPoint3D32f[] v;
             for (int ii = 0; ii < 4; ii++)
             {
-                v = Enumerable.Range(0, 8).Select(col => viewpoints[ii, col]).ToArray();
+                v = Enumerable.Range(0, totalCornerPoints).Select(col => viewpoints[ii, col]).ToArray();
                 allobjPoints.Push(new VectorOfPoint3D32F(v));
             }
         }
@@ -561,7 +561,7 @@ namespace DataCollectApp
                 q++;
                 lRotations.Add(rVs[0]);
                 lTranslates.Add(tVs[0]);
-                cameraView = (CameraView)((int)cameraView + 1);
+                cameraView = cameraView + 1;
             }
             List<Mat> rotation_mtxs = new List<Mat>();
             List<Mat> worldpositions = new List<Mat>();
@@ -654,7 +654,7 @@ namespace DataCollectApp
                     fs.Write(worldpositions[countsize], "WorldPosition");
                 }
                 countsize++;
-                cameraView = (CameraView)((int)cameraView + 1);
+                cameraView = cameraView + 1;
             }
             return debugLevel;
         }   

@@ -160,8 +160,8 @@ namespace DataCollectApp
 
                 // Only the front image and front picture box set the scale, so all four views are
                 // assumed to share one image size and one box size.
-                this.fScale.X = (float)_imagesbuffer[0].Width / (float)Front_pictureBox.Size.Width;
-                this.fScale.Y = (float)_imagesbuffer[0].Height / (float)Front_pictureBox.Size.Height;
+                this.fScale.X = (float)_imagesbuffer[0].Width / Front_pictureBox.Size.Width;
+                this.fScale.Y = (float)_imagesbuffer[0].Height / Front_pictureBox.Size.Height;
 
                 // Each camera image is resized once to the picture-box size, so the drawing loop
                 // can redraw corner marks on a small copy every cycle.
@@ -416,7 +416,7 @@ namespace DataCollectApp
         private void Front_pictureBox_MouseUp(object sender, MouseEventArgs e)
         {
 
-            PointF _p = (PointF)e.Location;
+            PointF _p = e.Location;
             if (_rescaleimagesbuffer.Count != 0)
             {
                 PictureMouseClick(CameraView.Front, _p);
@@ -438,7 +438,7 @@ namespace DataCollectApp
         private void Right_pictureBox_MouseUp(object sender, MouseEventArgs e)
         {
 
-            PointF _p = (PointF)e.Location;
+            PointF _p = e.Location;
             if (_rescaleimagesbuffer.Count != 0)
             {
                 PictureMouseClick(CameraView.Right, _p);
@@ -460,7 +460,7 @@ namespace DataCollectApp
         private void Rear_pictureBox_MouseUp(object sender, MouseEventArgs e)
         {
 
-            PointF _p = (PointF)e.Location;
+            PointF _p = e.Location;
             if (_rescaleimagesbuffer.Count != 0)
             {
                 PictureMouseClick(CameraView.Back, _p);
@@ -484,7 +484,7 @@ namespace DataCollectApp
         private void Left_pictureBox_MouseUp(object sender, MouseEventArgs e)
         {
 
-            PointF _p = (PointF)e.Location;
+            PointF _p = e.Location;
             if (_rescaleimagesbuffer.Count != 0)
             {
                 PictureMouseClick(CameraView.Left, _p);
